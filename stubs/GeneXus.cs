@@ -88,13 +88,8 @@ namespace Artech.Helper
 
     public class PropertySpec
     {
-        public string Name;
-        public Type Type;
-
         public PropertySpec(string name, Type type, string category, string description)
         {
-            Name = name;
-            Type = type;
         }
     }
 }
