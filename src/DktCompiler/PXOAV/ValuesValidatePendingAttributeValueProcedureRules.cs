@@ -128,18 +128,18 @@ namespace Artech.TemplateEngine
             System.Xml.XmlNode xmlElement = xmlInstance.SelectSingleNode((Element.InternalPath));
             PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters op = new PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters(pi, xmlElement);
             Artech.Genexus.Common.Objects.Transaction tObj = pi.Values.ParentTransaction;
-            string prefix1 = null, prefix2 = null, prefix3 = null;
+            string attributesPrefix = null, definitionAttributesPrefix = null, definitionIdName = null;
 
             if (pi.Definition != null)
             {
-                prefix1 = pi.Definition.AttributesPrefix;
-                prefix2 = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("DefinitionAttributes", prefix1);
-                prefix3 = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("DefinitionId", prefix2);
+                attributesPrefix = pi.Definition.AttributesPrefix;
+                definitionAttributesPrefix = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("DefinitionAttributes", attributesPrefix);
+                definitionIdName = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("DefinitionId", definitionAttributesPrefix);
             }
             this.Write(writer, @"<Part type=""");
             this.Write(writer, PartType.Rules);
             this.Write(writer, @""">
-	<Source><![CDATA[parm(" + PuntoExe.Patterns.PXOAV.Helpers.GlobalOAV.ParmInTrnKeysAsVariables(tObj) + @", in:&" + ( op.HasDefinitionId ? prefix3 : "OAVAttributeId" ) + @", in: &Show, out: &Load);]]>
+	<Source><![CDATA[parm(" + PuntoExe.Patterns.PXOAV.Helpers.GlobalOAV.ParmInTrnKeysAsVariables(tObj) + @", in:&" + ( op.HasDefinitionId ? definitionIdName : "OAVAttributeId" ) + @", in: &Show, out: &Load);]]>
 	</Source> 
 </Part>
 
