@@ -125,7 +125,7 @@ namespace Artech.TemplateEngine
             PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.FromXml(pat_gral_settings);
 			PuntoExe.Patterns.PXTools.Helper.GlobalConfigGeneral.FromXml(pat_gral_settings.ToXmlDocument());
             System.Xml.XmlDocument xmlInstance = Instance.PatternPart.ToXmlDocument();
-            System.Xml.XmlNode xmlElement = xmlInstance.SelectSingleNode((Element.InternalPath));
+            System.Xml.XmlNode xmlElement = xmlInstance.SelectSingleNode(Element.InternalPath);
             PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters op = new PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters(pi, xmlElement);
             Artech.Genexus.Common.Objects.Transaction tObj = pi.Values.ParentTransaction;
             string attributesPrefix = null, definitionAttributesPrefix = null, definitionIdName = null;
@@ -151,7 +151,7 @@ namespace Artech.TemplateEngine
         {
         }
         #endregion
-        #region CreatePropertiesTable;
+        #region CreatePropertiesTable
         private static PropertyTable CreatePropertiesTable()
         {
             PropertyTable loc_Properties = new PropertyTable();
