@@ -155,14 +155,10 @@ namespace Artech.TemplateEngine
         private static PropertyTable CreatePropertiesTable()
         {
             PropertyTable loc_Properties = new PropertyTable();
-            PropertySpec loc_Object = new PropertySpec("Object", typeof(Artech.Architecture.Common.Objects.KBObject), "", "");
-            loc_Properties.Properties.Add(loc_Object);
-            PropertySpec loc_Part = new PropertySpec("Part", typeof(Artech.Architecture.Common.Objects.KBObjectPart), "", "");
-            loc_Properties.Properties.Add(loc_Part);
-            PropertySpec loc_Instance = new PropertySpec("Instance", typeof(Artech.Packages.Patterns.Objects.PatternInstance), "", "");
-            loc_Properties.Properties.Add(loc_Instance);
-            PropertySpec loc_Element = new PropertySpec("Element", typeof(Artech.Packages.Patterns.Objects.PatternInstanceElement), "", "");
-            loc_Properties.Properties.Add(loc_Element);
+            loc_Properties.Properties.Add(new PropertySpec("Object", typeof(Artech.Architecture.Common.Objects.KBObject), "", ""));
+            loc_Properties.Properties.Add(new PropertySpec("Part", typeof(Artech.Architecture.Common.Objects.KBObjectPart), "", ""));
+            loc_Properties.Properties.Add(new PropertySpec("Instance", typeof(Artech.Packages.Patterns.Objects.PatternInstance), "", ""));
+            loc_Properties.Properties.Add(new PropertySpec("Element", typeof(Artech.Packages.Patterns.Objects.PatternInstanceElement), "", ""));
             return loc_Properties;
         }
         #endregion
