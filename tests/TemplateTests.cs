@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Artech.Architecture.Common.Objects;
+using Artech.Genexus.Common;
 using Artech.Genexus.Common.Objects;
 using Artech.Packages.Patterns.Objects;
 using Artech.TemplateEngine;
@@ -40,7 +41,7 @@ public class TemplateTests
     [Fact]
     public void RendersRulesPartWithKeysAndDefinitionId()
     {
-        Assert.Equal("<Part type=\"9b0a32a3-de6d-4be1-a4dd-1b85d3741534\">\n\t<Source><![CDATA[parm(in:&CustomerId, in:&OrderId, in:&PrdAttributeId, in: &Show, out: &Load);]]>\n\t</Source> \n</Part>\n\n",
+        Assert.Equal("<Part type=\"" + PartType.Rules + "\">\n\t<Source><![CDATA[parm(in:&CustomerId, in:&OrderId, in:&PrdAttributeId, in: &Show, out: &Load);]]>\n\t</Source> \n</Part>\n\n",
             Render(" hasDefinitionId=\"True\"", Definition, null));
     }
 
